@@ -39,7 +39,7 @@ public class ButtonEliminate : MonoBehaviour
         }
         // Needs an active object named "Canvas" in the scene.
         GameObject panel = Instantiate(Resources.Load("Prefabs/EliminateMode")) as GameObject;
-        panel.name = "StorePage";
+        panel.name = "EliminateMode";
         panel.transform.parent = GameObject.Find("Canvas").transform;
         // Assigning transform.parent keeps the world transform, so scale and position are reset to
         // place the panel in the canvas's own space.

@@ -1,4 +1,4 @@
-using popStar.Config;
+using static popStar.Config;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

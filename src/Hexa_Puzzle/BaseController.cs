@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Hexa_Puzzle
+{
+    public class BaseController : MonoBehaviour
+    {
+        protected virtual void Start()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Hexa_Puzzle
+{
+    public class LevelController
+    {
+        /// <summary>
+        /// The highest level open in the world, saved per world; 1 when none is saved.
+        /// </summary>
+        public static int GetUnlockLevel(int world)
+        {
+            return PlayerPrefs.HasKey("UnlockLevel" + world) ? PlayerPrefs.GetInt("UnlockLevel" + world) : 1;
+        }
+    }
+}
