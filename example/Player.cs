@@ -69,6 +69,9 @@ public static class Player
         select.worldText = Child(select.gameObject, "WorldText").AddComponent<Text>();
         select.scroll = Child(select.gameObject, "Scroll").AddComponent<SnapScrollRect>();
         select.scroll.content = Child(select.scroll.gameObject, "Content").transform;
+        Sprite pass = new Sprite { name = "pass" };
+        Sprite current = new Sprite { name = "current" };
+        Sprite locked = new Sprite { name = "locked" };
         for (int page = 0; page < pages; page++)
         {
             GameObject pageObject = Child(select.scroll.content.gameObject, "Page" + (page + 1));
@@ -79,9 +82,9 @@ public static class Player
                 level.AddComponent<Button>();
                 ButtonLevel button = level.AddComponent<ButtonLevel>();
                 button.levelText = Child(level, "Number").AddComponent<Text>();
-                button.pass = new Sprite { name = "pass" };
-                button.current = new Sprite { name = "current" };
-                button.locked = new Sprite { name = "locked" };
+                button.pass = pass;
+                button.current = current;
+                button.locked = locked;
             }
         }
     }

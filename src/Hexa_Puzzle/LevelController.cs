@@ -9,7 +9,8 @@ namespace Hexa_Puzzle
         /// </summary>
         public static int GetUnlockLevel(int world)
         {
-            return PlayerPrefs.HasKey("UnlockLevel" + world) ? PlayerPrefs.GetInt("UnlockLevel" + world) : 1;
+            string key = "UnlockLevel" + world;
+            return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key) : 1;
         }
     }
 }
