@@ -17,7 +17,7 @@ namespace popStar
         private bool askBought;
         private bool bought;
         private bool rated;
-        private int rateData;
+        private int rateDate;
         private int lastCoinDate;
         private int myCoin;
         private int isRegister;
@@ -153,19 +153,18 @@ namespace popStar
         }
 
         /// <summary>
-        /// The backing field, the key and the property name differ in spelling; LoadAll matches
-        /// keys by property name, so "RateDate" must stay the key.
+        /// LoadAll matches keys by property name, so "RateDate" must stay the key.
         /// </summary>
         public int RateDate
         {
             get
             {
-                return rateData;
+                return rateDate;
             }
             set
             {
-                rateData = value;
-                PlayerPrefs.SetInt("RateDate", rateData);
+                rateDate = value;
+                PlayerPrefs.SetInt("RateDate", rateDate);
             }
         }
 
@@ -267,57 +266,53 @@ namespace popStar
         /// </summary>
         public void LoadAll()
         {
-            PropertyInfo[] prors = null;
             try
             {
-                Type type = typeof(Config);
-                object config = this;
-                // Read-only properties such as AdStatus, IsSupportIAP and IsChinese are also
+                // Read-only properties such as IsSupportIAP and IsChinese are also
                 // matched here: they are never set, but their current values are written as keys
                 // when missing.
-                prors = type.GetProperties(BindingFlags.Public | BindingFlags.Instance);
-                for (int i = 0; i < prors.Length; i++)
+                PropertyInfo[] properties = typeof(Config).GetProperties(BindingFlags.Public | BindingFlags.Instance);
+                for (int i = 0; i < properties.Length; i++)
                 {
-                    if (PlayerPrefs.HasKey(prors[i].Name))
+                    if (PlayerPrefs.HasKey(properties[i].Name))
                     {
-                        if (prors[i].PropertyType.Equals(typeof(int)))
+                        if (properties[i].PropertyType.Equals(typeof(int)))
                         {
-                            if (prors[i].CanWrite)
+                            if (properties[i].CanWrite)
                             {
-                                int _saveInt = PlayerPrefs.GetInt(prors[i].Name);
+                                int _saveInt = PlayerPrefs.GetInt(properties[i].Name);
                                 // SetValue runs the property setters, which write the same value
                                 // straight back to PlayerPrefs.
-                                prors[i].SetValue(this, _saveInt, null);
+                                properties[i].SetValue(this, _saveInt, null);
                             }
                         }
-                        else if (prors[i].PropertyType.Equals(typeof(bool)))
+                        else if (properties[i].PropertyType.Equals(typeof(bool)))
                         {
-                            if (prors[i].CanWrite)
+                            if (properties[i].CanWrite)
                             {
-                                int _saveInt = PlayerPrefs.GetInt(prors[i].Name);
+                                int _saveInt = PlayerPrefs.GetInt(properties[i].Name);
                                 // Only 1 reads as true; any other stored int reads as false.
-                                prors[i].SetValue(this, (_saveInt == 1), null);
+                                properties[i].SetValue(this, (_saveInt == 1), null);
                             }
                         }
                     }
                     else
                     {
-                        if (prors[i].PropertyType.Equals(typeof(int)))
+                        if (properties[i].PropertyType.Equals(typeof(int)))
                         {
-                            int _propInt = (int)prors[i].GetValue(this, null);
-                            PlayerPrefs.SetInt(prors[i].Name, _propInt);
+                            int _propInt = (int)properties[i].GetValue(this, null);
+                            PlayerPrefs.SetInt(properties[i].Name, _propInt);
                         }
-                        else if (prors[i].PropertyType.Equals(typeof(bool)))
+                        else if (properties[i].PropertyType.Equals(typeof(bool)))
                         {
-                            bool _propInt = (bool)prors[i].GetValue(this, null);
-                            PlayerPrefs.SetInt(prors[i].Name, _propInt ? 1 : 0);
+                            bool _propBool = (bool)properties[i].GetValue(this, null);
+                            PlayerPrefs.SetInt(properties[i].Name, _propBool ? 1 : 0);
                         }
                     }
                 }
                 // Mode is a GameMode rather than an int, so the loop skips it. GetInt returns 0
                 // for a missing key, and the field is set directly to avoid a write.
-                int modeInt = PlayerPrefs.GetInt("Mode");
-                this.mode = (GameMode)modeInt;
+                this.mode = (GameMode)PlayerPrefs.GetInt("Mode");
 
                 // Dates are stored as yyyyMMdd strings and written only on the first load, so
                 // later loads keep the original day.
