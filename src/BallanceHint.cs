@@ -49,11 +49,11 @@ public class BallanceHint : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
 
         Umeng.Analytics.Event("StorePage");
-        GameObject EliminatePanel = Instantiate(Resources.Load("Prefabs/StorePage")) as GameObject;
-        EliminatePanel.name = "StorePage";
+        GameObject panel = Instantiate(Resources.Load("Prefabs/StorePage")) as GameObject;
+        panel.name = "StorePage";
         // Attached to the assigned Parent rather than looked up by name.
-        EliminatePanel.transform.parent = Parent;
-        EliminatePanel.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-        EliminatePanel.transform.localPosition = new Vector3(0, 0, 1);
+        panel.transform.parent = Parent;
+        panel.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+        panel.transform.localPosition = new Vector3(0, 0, 1);
     }
 }

@@ -187,11 +187,11 @@ public class ButtonEliminate : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
 
         Umeng.Analytics.Event("StorePage");
-        GameObject EliminatePanel = Instantiate(Resources.Load("Prefabs/StorePage")) as GameObject;
-        EliminatePanel.name = "StorePage";
-        EliminatePanel.transform.parent = GameObject.Find("Canvas").transform;
+        GameObject panel = Instantiate(Resources.Load("Prefabs/StorePage")) as GameObject;
+        panel.name = "StorePage";
+        panel.transform.parent = GameObject.Find("Canvas").transform;
         // The store panel is shown at 0.9 scale, unlike the other panels.
-        EliminatePanel.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-        EliminatePanel.transform.localPosition = new Vector3(0, 0, 1);
+        panel.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+        panel.transform.localPosition = new Vector3(0, 0, 1);
     }
 }

@@ -37,13 +37,13 @@ public class GameRate : MonoBehaviour
         Config.SharedConfig.RateDate = (int)(System.DateTime.Now - new DateTime(2017, 1, 1)).TotalMinutes;
         // The coins are added each time this runs; nothing here checks Rated first.
         Config.SharedConfig.MyCoin += 500;
-        using (AndroidJavaClass jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject jo1 = jo.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 // Needs the Android player activity to define GoRate(int); on other platforms the
                 // Java bridge throws after the reward is already saved.
-                jo1.Call("GoRate", 1);
+                activity.Call("GoRate", 1);
             }
         }
     }
