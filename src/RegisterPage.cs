@@ -26,8 +26,8 @@ public class RegisterPage : MonoBehaviour {
            
            
             // ParseExact throws if FirstRegisterDate is not stored in yyyyMMdd form.
-            TimeSpan ts1 = System.DateTime.Now- System.DateTime.ParseExact(firstDate, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
-            int days = System.Convert.ToInt32(ts1.Days);
+            TimeSpan sinceFirst = System.DateTime.Now- System.DateTime.ParseExact(firstDate, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
+            int days = sinceFirst.Days;
             // Whole days since the first sign-in; at 0, 7, 14 and so on the cycle restarts at day
             // 1.
             if (days % 7 == 0)

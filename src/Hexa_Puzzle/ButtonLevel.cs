@@ -67,7 +67,7 @@ namespace Hexa_Puzzle
             base.Start();
 
             // chosenWorld is 1-based.
-            this.worldText.text = Const.WORLD_NAME[GameState.chosenWorld - 1].ToString();
+            this.worldText.text = Const.WORLD_NAME[GameState.chosenWorld - 1];
             // Opens the page holding the unlock level. For example, (21-1)/20 = page 1, while
             // (20-1)/20 = page 0.
             scroll.SetPage((LevelController.GetUnlockLevel(GameState.chosenWorld) - 1) / 20);
